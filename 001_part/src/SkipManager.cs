@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class SkipManager : MonoBehaviour {
+
+    public void OnSkip()
+    {
+        // Goes to the LevelSelection scene.
+        Application.LoadLevel("LevelSelection");
+    }
+}
