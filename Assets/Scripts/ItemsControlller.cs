@@ -85,8 +85,7 @@ public class ItemsControlller : MonoBehaviour {
         {
             Application.LoadLevel("Retry");
         }
-        bool Result = CheckWin();
-        if (Result)
+        if (CheckWin())
         {
             Application.LoadLevel("Next");
         }
@@ -173,20 +172,20 @@ public class ItemsControlller : MonoBehaviour {
 
     public void ShowHint()
     {
-        int inActive = 0;
+        int active = 0;
 
-        List<GameObject> itemsAvaible = new List<GameObject>(); //creates a list
+        List<GameObject> itemsAvailable = new List<GameObject>(); //creates a list
 
         foreach (GameObject item in CollectiveItems)
         {
             if (item.activeInHierarchy)
             {
-                inActive++;
-                itemsAvaible.Add(item);
+                active++;
+                itemsAvailable.Add(item);
             }
         }
         // Asking for a hint with nothing left disables hints too.
-        if (inActive <= 0)
+        if (active <= 0)
         {
             canShowHint = false;
         }
@@ -194,7 +193,7 @@ public class ItemsControlller : MonoBehaviour {
         {
             if (canShowHint)
             {
-                GameObject item = itemsAvaible[Random.Range(0, itemsAvaible.Count)];
+                GameObject item = itemsAvailable[Random.Range(0, itemsAvailable.Count)];
                 print(item.gameObject.name);
                 HintGO.SetActive(true);
                 HintGO.transform.position = item.transform.position;
