@@ -7,7 +7,7 @@ public class MenuControl : MonoBehaviour {
     public void Play()
     {
         // Waits one second before loading the Story scene.
-        Invoke("LoadStory", 1.0f);//accepts a course when and for how long the course will be called... a wait timer for a course like game
+        Invoke("LoadStory", 1.0f);
     }
 
     public void Quit()
