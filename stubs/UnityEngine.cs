@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): not the engine, only the members the
-// game's scripts call, behaving as Unity does where a job depends on it, and the few a host needs.
+// game's scripts call, behaving as Unity does where the game depends on it, and the few a host needs.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;

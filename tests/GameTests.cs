@@ -5,12 +5,12 @@ using Xunit;
 
 // Each test starts the game at its startup scene and plays the example's scenes. The stand-in's
 // state is static, so the tests stay in this one class, which xunit runs one test at a time.
-public class JobTests
+public class GameTests
 {
     const float Step = Scenes.Step;
     AdmobAd ads = AdmobAd.Instance();
 
-    public JobTests()
+    public GameTests()
     {
         ads.bannerLoaded = ads.bannerShown = ads.interstitialLoaded = ads.interstitialShown = false;
         PlayerPrefs.DeleteAll();
