@@ -118,7 +118,7 @@ public class GameTests
         Assert.Equal("Level3", PlayerPrefs.GetString("CurrentLevel"));
         Assert.Equal("59", items.timer.text);
         string[] labels = items.ColltiveItemText.Select(b => b.GetComponentInChildren<Text>().text).ToArray();
-        Assert.Equal(5, labels.Distinct().Intersect(Scenes.Items).Count());
+        Assert.Equal(items.CollectiveItems.Length, labels.Distinct().Intersect(Scenes.Items).Count());
         GameObject other = items.AllItems.First(item => !labels.Contains(item.name));
         items.ItemSelected(other);
         Assert.True(other.activeInHierarchy);
@@ -141,7 +141,7 @@ public class GameTests
     public void RunningOutOfTimeOpensRetry()
     {
         ItemsControlller items = Open<ItemsControlller>("Level1");
-        Scenes.Play(60 - 2 * Step);
+        Scenes.Play(items.startTime - 2 * Step);
         Assert.Equal("0", items.timer.text);
         Then("Retry");
     }
